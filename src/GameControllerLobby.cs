@@ -33,6 +33,7 @@ public class GameControllerLobby : MonoBehaviour {
     {
         print(Screen.currentResolution);
         prefGameInfo = this.gameObject.GetComponent<PrefGameInfo>();
+        prefGameInfo.LoadPlayerInfo();
         adsController = this.gameObject.GetComponent<AdsController>();
         startBtnText.text = "START";
         currentPlayerID = 0;
@@ -48,6 +49,7 @@ public class GameControllerLobby : MonoBehaviour {
         canvasStore.SetActive(true);
         canvasStore.SetActive(false);
         TxtStoreCurrentBolz.text = prefGameInfo.GetCurrentBolz().ToString();
+        UpdateBolzLobby();
 
     }
     
