@@ -15,6 +15,7 @@ public class SocialActivity : MonoBehaviour
     void Start()
     {
         highestScore = 0;
+        gameController = this.gameObject.GetComponent<GameController>();
         leaderboard = Social.CreateLeaderboard();
         leaderboard.id = leaderboardID;
 
