@@ -266,6 +266,7 @@ public static class Scenes
 		playerHealth.healthSliders = new[] { Bar("HealthSlider", canvas, 100f), Bar("HealthSliderGiant", canvas, 130f) };
 		playerHealth.recoveryFx = Effect("RecoveryFx", player);
 		playerHealth.healthBar = Ui<Image>("HealthBar", canvas).gameObject;
+		playerHealth.healthBar.GetComponent<Image>().color = Color.green;
 		playerHealth.damageImage = Ui<Image>("DamageImage", canvas).gameObject;
 		playerHealth.damageFx = Obj("DamageSmoke", player);
 		playerHealth.damageFx.SetActive(false);
