@@ -217,14 +217,14 @@ namespace UnityEngine
 				float spin = body.angularVelocity.magnitude * Time.deltaTime * Mathf.Rad2Deg;
 				if (spin > 0f) go.transform.rotation = Quaternion.AngleAxis(spin, body.angularVelocity) * go.transform.rotation;
 			}
-			List<Collider> colliders = objects.Where(o => o.activeInHierarchy)
-				.SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToList();
+			var colliders = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>())
+				.Where(c => c.enabled).Select(c => (collider: c, body: c.attachedRigidbody)).ToList();
 			var now = new List<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
-					Collider a = colliders[i], b = colliders[j];
-					Rigidbody bodyA = a.attachedRigidbody, bodyB = b.attachedRigidbody;
+					Collider a = colliders[i].collider, b = colliders[j].collider;
+					Rigidbody bodyA = colliders[i].body, bodyB = colliders[j].body;
 					if ((bodyA == null && bodyB == null) || (bodyA != null && bodyA == bodyB)) continue;
 					Vector3 pa = a.transform.position, pb = b.transform.position;
 					if (Mathf.Abs(pa.x - pb.x) * 2f < a.size.x + b.size.x && Mathf.Abs(pa.y - pb.y) * 2f < a.size.y + b.size.y
