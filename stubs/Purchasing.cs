@@ -5,10 +5,10 @@ using System.Linq;
 
 namespace UnityEngine.Purchasing
 {
-	public enum ProductType { Consumable, NonConsumable, Subscription }
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum ProductType { Consumable }
+	public enum PurchaseProcessingResult { Complete }
 	public enum PurchaseFailureReason { PaymentDeclined, ProductUnavailable }
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable }
+	public enum InitializationFailureReason { PurchasingUnavailable }
 
 	public class ProductDefinition
 	{
