@@ -157,8 +157,12 @@ public static class Scenes
 			weapon.initStartDelay = delay;
 			weapon.duration = 2f;
 			weapon.gfxs = new GameObject[0];
-			weapon.shotSpawns = angles.Select(a => Obj("ShotSpawn", weapon.gameObject, z: -0.5f).transform).ToArray();
-			for (int i = 0; i < angles.Length; i++) weapon.shotSpawns[i].localRotation = Quaternion.Euler(0f, angles[i], 0f);
+			weapon.shotSpawns = angles.Select(a =>
+			{
+				Transform spawn = Obj("ShotSpawn", weapon.gameObject, z: -0.5f).transform;
+				spawn.localRotation = Quaternion.Euler(0f, a, 0f);
+				return spawn;
+			}).ToArray();
 			return weapon;
 		}
 
