@@ -3,8 +3,8 @@
  * left: each hit above zero lowers it, moves the material colour up toward white, shows smoke at
  * half, may enable a boss's EnemySpawn and then returns. A hit at zero or below explodes the
  * object, drops items, adds score and destroys it. Touching the player deals 30 damage and
- * destroys this object. The GameController and the MainCanvas TextSpawn are looked up once in
- * Start.
+ * destroys this object, at any damageState. The GameController and the MainCanvas TextSpawn are
+ * looked up once in Start.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -191,18 +191,24 @@ public class Done_DestroyByContact : MonoBehaviour
 					return;
 				} else if( other.tag == "PlayerBoltFollow" ){
 					Destroy (other.gameObject);
-					Instantiate (boltExplosion, new Vector3(transform.position.x,0.5f,transform.position.z), transform.rotation);
+					if (boltExplosion != null) {
+						Instantiate (boltExplosion, new Vector3(transform.position.x,0.5f,transform.position.z), transform.rotation);
+					}
 					return;
 				} else if( other.tag == "PlayerBoltLaser" ){
 					// A laser hit takes 2 more, 3 in all, and does not destroy the laser, so
 					// damageState can drop below zero: 2 becomes -1.
 					damageState = damageState - 2;
-					Instantiate (boltExplosion, new Vector3(transform.position.x,0.5f,transform.position.z), transform.rotation);
+					if (boltExplosion != null) {
+						Instantiate (boltExplosion, new Vector3(transform.position.x,0.5f,transform.position.z), transform.rotation);
+					}
 					return;
 				}
-				// Every hit that does not kill ends here, so drops, score and destruction happen
-				// only on the killing hit.
-				return;
+				// Every other hit that does not kill ends here, so drops, score and destruction
+				// happen only on the killing hit; a touch with the player goes on below.
+				if (other.tag != "Player") {
+					return;
+				}
 			}
 		} 
 
@@ -238,7 +244,7 @@ public class Done_DestroyByContact : MonoBehaviour
 		if (other.tag == "Player") {
 			playerHealth.TakeDamage(30, gameObject);
 
-			if(gameObject.tag == "EnemyBolt"){
+			if(gameObject.tag == "EnemyBolt" && boltExplosion != null){
 				Instantiate (boltExplosion, transform.position, transform.rotation);
 			}
 			Destroy (gameObject);
@@ -255,12 +261,12 @@ public class Done_DestroyByContact : MonoBehaviour
 				Destroy (other.gameObject);
 			}
 			Destroy (gameObject);
-			// revrt the orignal color
-			if (MatToDamage != null) {
-				// Colour steps were written straight into MatToDamage, so it is set back to the
-				// saved colour on destruction.
-				MatToDamage.SetColor ("_Color", MatOrignal);
-			}
+		}
+		// revrt the orignal color
+		if (MatToDamage != null) {
+			// Colour steps were written straight into MatToDamage, so it is set back to the
+			// saved colour on destruction.
+			MatToDamage.SetColor ("_Color", MatOrignal);
 		}
 	}
 }

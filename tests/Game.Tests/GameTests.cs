@@ -98,7 +98,11 @@ public class GameTests : Play
 	public void PlayerIsDamagedTurnsRedDiesAndContinuesRecovered()
 	{
 		Giant();
-		ShootPlayer(3);
+		GameObject ship = Spawn("EnemyShip", Find("Player").transform.position);
+		Do("wait 0.04");
+		Assert.False(ship);
+		Assert.Contains("HealthSliderGiant: 100/130", Screen());
+		ShootPlayer(2);
 		Assert.Contains("HealthSliderGiant: 40/130", Screen());
 		Assert.Equal(Color.green, Find("HealthBar").GetComponent<Image>().color);
 		ShootPlayer(1);
