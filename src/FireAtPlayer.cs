@@ -1,6 +1,5 @@
 /*
- * Alternates five seconds of firing with five seconds of rest, aiming at a point on the world y
- * axis at the player's height.
+ * Alternates five seconds of firing with five seconds of rest, aiming at the player.
  */
 using UnityEngine;
 using System.Collections;
@@ -27,7 +26,7 @@ public class FireAtPlayer : MonoBehaviour
 	}
 	void Update(){
 
-		Vector3 targetPosition = new Vector3 (0, player.transform.position.y, 0);
+		Vector3 targetPosition = player.transform.position;
 		transform.LookAt (targetPosition);
 		if(fire == true)
 		{

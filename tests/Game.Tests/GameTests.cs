@@ -75,6 +75,11 @@ public class GameTests : Play
 		GameController game = StartGame();
 		Find("Player").GetComponent<Collider>().enabled = false;
 		GameObject boss = Spawn("Boss", new Vector3(0f, 0f, 9f));
+		Transform turret = boss.GetComponentInChildren<FireAtPlayer>().transform;
+		Do("touch 552 448");
+		Do("wait 1");
+		Assert.True(Vector3.Dot(turret.forward, (Find("Player").transform.position - turret.position).normalized) > 0.999f);
+		Do("touch 360 320");
 		var hit = boss.GetComponent<Done_DestroyByContact>();
 		BossWeaponController weapons = boss.GetComponent<BossWeaponController>();
 		Assert.True(Until(() => hit.damageState == 12, 10));
