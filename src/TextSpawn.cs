@@ -48,7 +48,7 @@ public class TextSpawn : MonoBehaviour
 
     //Kick start the fade of the text
 
-    StartCoroutine(Fade());
+    StartCoroutine(Fade(spawnText));
 
 
   }
@@ -57,7 +57,7 @@ public class TextSpawn : MonoBehaviour
   /// Shrinks the font in five steps of 3 points, 0.05 s apart (40 down to 25), then lowers alpha by
   /// deltaTime × 1.5 each frame, so a fully opaque label fades out in about 0.67 s.
   /// </summary>
-  IEnumerator Fade()
+  IEnumerator Fade(Text spawnText)
   {
     double fontsize = 40;
     int count = 0;

@@ -1,4 +1,6 @@
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The hit rules of Done_DestroyByContact, away from the waves and with the ship away.
@@ -33,6 +35,9 @@ public class HitTests : Play
 		Assert.Equal(1, Count("Explosion(Clone)"));
 		Assert.Contains("ScoreText: 20", Screen());
 		Assert.Contains("PopupText: 20", Screen());
+		Hit("Bolt0", Spawn("Asteroid", new Vector3(-4f, 0f, 14f)));
+		Do("wait 0.4");
+		Assert.All(Engine.Live().Where(o => o.name == "PopupText"), o => Assert.Equal(25, o.GetComponent<Text>().fontSize));
 	}
 
 	[Fact]
