@@ -315,10 +315,9 @@ public class GameController : MonoBehaviour
             GameObject bossObj = GameObject.FindGameObjectWithTag("EnemyBoss");
 
             //waiting for boss to die
-            if (bossObj)
+            while (bossObj)
             {
                 yield return new WaitForSeconds(1);
-                continue;
             }
 
 
@@ -666,7 +665,7 @@ public class GameController : MonoBehaviour
 
     public void SetIsContinued(bool val)
     {
-        isContinued = true;
+        isContinued = val;
     }
 
     public void SetPlayerDie()

@@ -170,7 +170,7 @@ public class PlayerHealth : MonoBehaviour
 		}
 		
 		
-		if (currentHealth <= 0)
+		if (currentHealth <= 0 && currentHealth + amount > 0)
 		{
 			
 			//Explosion
