@@ -1,5 +1,6 @@
 /*
- * Plays the default device camera as the texture of this object's renderer as soon as it starts.
+ * Plays the default device camera as the texture of this object's renderer as soon as it starts,
+ * and stops it when this object goes.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -13,5 +14,9 @@ public class Cam : MonoBehaviour
 		back = new WebCamTexture ();
 		GetComponent<Renderer> ().material.mainTexture = back;
 		back.Play ();
+	}
+
+	void OnDestroy () {
+		back.Stop ();
 	}
 }

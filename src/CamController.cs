@@ -1,7 +1,7 @@
 /*
  * Shows the device camera on a background panel on demand. The WebCamTexture is static, so it is
  * created once and shared by every instance and scene; StartCamera shows and plays it, and
- * StopCamera stops and hides it.
+ * StopCamera stops and hides it. It also stops when this object goes, as on a scene load.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -24,5 +24,8 @@ public class CamController : MonoBehaviour{
 	public void StopCamera(){
 		backCam.Stop ();
 		bgCamPanel.SetActive (false);
+	}
+	void OnDestroy(){
+		backCam.Stop ();
 	}
 }

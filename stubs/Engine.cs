@@ -1,7 +1,7 @@
 // Stand-in for the Unity player loop, the host side that Unity itself is. It keeps the live objects
 // and runs frames of 1/50 s: Start, FixedUpdate, plain trigger physics, Update, coroutines and
-// invokes, then the frame's destroys and scene load. The host lays out scenes through SceneBuilder
-// and puts the finger on the screen through Touch.
+// invokes, then the frame's destroys (with OnDestroy) and scene load. The host lays out scenes
+// through SceneBuilder and puts the finger on the screen through Touch.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -199,6 +199,7 @@ namespace UnityEngine
 		{
 			if (go.destroyed) return;
 			foreach (Transform child in go.transform.children.ToArray()) Kill(child.gameObject);
+			foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().Where(mb => mb.awoken).ToArray()) Send(mb, "OnDestroy");
 			go.transform.SetParent(null, false);
 			go.destroyed = true;
 			foreach (Component c in go.components) c.destroyed = true;
