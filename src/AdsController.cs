@@ -30,7 +30,7 @@ public class AdsController : MonoBehaviour
 		ShowOptions options = new ShowOptions ();
 		options.resultCallback = HandleShowResultBolz;
 
-		if (Advertisement.IsReady ()) {
+		if (Advertisement.IsReady (placementId)) {
 			Advertisement.Show (placementId, options);
 		}
 	}
@@ -38,7 +38,7 @@ public class AdsController : MonoBehaviour
 		ShowOptions options = new ShowOptions ();
 		options.resultCallback = HandleShowResult;
 
-		if (Advertisement.IsReady ()) {
+		if (Advertisement.IsReady (placementId)) {
 			Advertisement.Show (placementId, options);
 		}
 	}

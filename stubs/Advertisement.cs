@@ -18,6 +18,7 @@ namespace UnityEngine.Advertisements
 		public static bool isSupported { get { return true; } }
 		public static void Initialize(string gameId, bool testMode) { initialized = true; }
 		public static bool IsReady() { return initialized; }
+		public static bool IsReady(string placementId) { return initialized; }
 		public static void Show(ShowOptions options) { Show("video", options); }
 
 		public static void Show(string placementId, ShowOptions options)
