@@ -37,7 +37,7 @@ public class HitTests : Play
 		Assert.Contains("PopupText: 20", Screen());
 		Hit("Bolt0", Spawn("Asteroid", new Vector3(-4f, 0f, 14f)));
 		Do("wait 0.4");
-		Assert.All(Engine.Live().Where(o => o.name == "PopupText"), o => Assert.Equal(25, o.GetComponent<Text>().fontSize));
+		Assert.Equal(new[] { 25, 25 }, Engine.Live().Where(o => o.name == "PopupText").Select(o => o.GetComponent<Text>().fontSize));
 	}
 
 	[Fact]
