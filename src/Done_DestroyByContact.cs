@@ -218,7 +218,7 @@ public class Done_DestroyByContact : MonoBehaviour
 			}
 			//Item selection
 			if(items.Length > 0){
-				float itemFoo = 1;
+				float itemOffsetX = 1;
 				// A float roll over [0, items.Length] picks how many of the first items to drop.
 				// With three items, 2.4 drops items 0 and 1, 0.5 drops none, and 0.9 drops one at
 				// the default rate.
@@ -231,9 +231,9 @@ public class Done_DestroyByContact : MonoBehaviour
 				if (numItemRelease > 0) {
 					for(var i=0;i<numItemRelease;i++){
 						GameObject itemToCreate = items[i];
-						Instantiate(itemToCreate, new Vector3(other.transform.position.x+itemFoo,0.0f,other.transform.position.z), other.transform.rotation);
+						Instantiate(itemToCreate, new Vector3(other.transform.position.x+itemOffsetX,0.0f,other.transform.position.z), other.transform.rotation);
 						// Drops alternate 1 unit right and then left of the shot that hit.
-						itemFoo *= -1;
+						itemOffsetX *= -1;
 					}
 				}
 			}
