@@ -137,7 +137,7 @@ public class GameController : MonoBehaviour
         continueBlzButton.SetActive(false);
         UpdateScore();
 
-        SetBoldsTextUI(currentBolz);
+        SetBolzTextUI(currentBolz);
 
         Debug.unityLogger.Log("#high score : ", numHighestScore);
         Debug.unityLogger.Log("#high score name : ", nameHighScore);
@@ -223,7 +223,7 @@ public class GameController : MonoBehaviour
     public void SetCurrentBolz(int num)
     {
         currentBolz = num;
-        SetBoldsTextUI(currentBolz);
+        SetBolzTextUI(currentBolz);
     }
 
     public void OpenBolzShop()
@@ -242,7 +242,7 @@ public class GameController : MonoBehaviour
     {
         currentBolz = currentBolz + bolzNum;
         PrefGameInfo.SetCurrentBolz(currentBolz);
-        SetBoldsTextUI(currentBolz);
+        SetBolzTextUI(currentBolz);
     }
 
     public void SetHighScore(int score)
@@ -517,7 +517,7 @@ public class GameController : MonoBehaviour
         uiItemText.text = num.ToString();
     }
 
-    public void SetBoldsTextUI(int num)
+    public void SetBolzTextUI(int num)
     {
         uiBolzText.text = num.ToString();
     }
@@ -714,7 +714,7 @@ public class GameController : MonoBehaviour
         StartCoroutine(SpawnWaves());
         SetHighScoreTextUI(numHighestScore);
         SetHighScoreNameTextUI(nameHighScore);
-        SetBoldsTextUI(currentBolz);
+        SetBolzTextUI(currentBolz);
         ReloadGame();
     }
 
