@@ -617,9 +617,9 @@ public class GameController : MonoBehaviour
     void EffectsPlayerRestart()
     {
         GameObject playerModelObj = playerModels[idPlayerModel];
-        Transform anchorEnginex2 = playerModelObj.transform.GetChild(0);
-        GameObject player_shipxx = anchorEnginex2.gameObject;
-        SpriteRenderer sprPlayerModel = player_shipxx.GetComponent<SpriteRenderer>();
+        Transform shipTransform = playerModelObj.transform.GetChild(0);
+        GameObject playerShip = shipTransform.gameObject;
+        SpriteRenderer sprPlayerModel = playerShip.GetComponent<SpriteRenderer>();
         Renderer player_renderer = sprPlayerModel.GetComponent<Renderer>();
 
         float t = Mathf.PingPong(Time.time, 0.5F) / 0.5F; //speed on and off 
@@ -631,9 +631,9 @@ public class GameController : MonoBehaviour
     void ResetPlayerColor()
     {
         GameObject playerModelObj = playerModels[idPlayerModel];
-        Transform anchorEnginex2 = playerModelObj.transform.GetChild(0);
-        GameObject player_shipxx = anchorEnginex2.gameObject;
-        SpriteRenderer sprPlayerModel = player_shipxx.GetComponent<SpriteRenderer>();
+        Transform shipTransform = playerModelObj.transform.GetChild(0);
+        GameObject playerShip = shipTransform.gameObject;
+        SpriteRenderer sprPlayerModel = playerShip.GetComponent<SpriteRenderer>();
         Renderer player_renderer = sprPlayerModel.GetComponent<Renderer>();
         player_renderer.material.color = new Color32(255, 255, 255, 255); //New color 
     }
