@@ -27,13 +27,13 @@ public class Done_DestroyByContact : MonoBehaviour
 	/// Chance band for one item: a roll in (1 - singleItemRate, 1] drops exactly one item, even
 	/// though truncating it would give zero.
 	/// </summary>
-	public float singleItemRate = (float)0.2;
+	public float singleItemRate = 0.2f;
 	int numItemRelease;
 	/// <summary>
 	/// Fraction of the starting damageState below which a boss turns on its EnemySpawn: with 50
 	/// hits, that is below 40.
 	/// </summary>
-	public float enemySpawnDelayBoss = (float)0.8;
+	public float enemySpawnDelayBoss = 0.8f;
 
 	TextSpawn textSpawn;
 
@@ -110,7 +110,7 @@ public class Done_DestroyByContact : MonoBehaviour
 			}
 			Debug.Log (MatNew);
 			if (mat != null) {
-				mat.SetColor ("_Color", (Color32)MatNew);
+				mat.SetColor ("_Color", MatNew);
 			}
 		}
 		if (damageState < 10) {

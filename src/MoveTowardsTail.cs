@@ -48,7 +48,7 @@ public class MoveTowardsTail : MonoBehaviour
 		
 		tailItemSize = playerController.GetTailItems();
 		
-		GameObject oldParent = (GameObject)obj.transform.parent.gameObject;  
+		GameObject oldParent = obj.transform.parent.gameObject;  
         obj.transform.SetParent(playerTail.transform);  
         Destroy(oldParent);
 		
