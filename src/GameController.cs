@@ -364,8 +364,7 @@ public class GameController : MonoBehaviour
             {
                 if (i == hazardGroupSize - 1 && isMiniBossLab) // Add a mini boss to the last element of hazardGroup
                 {
-                    float randomID = UnityEngine.Random.Range(0, miniBosses.Length);
-                    int miniBossID = (int)System.Math.Round(randomID, 0);
+                    int miniBossID = UnityEngine.Random.Range(0, miniBosses.Length);
                     Debug.unityLogger.Log("Mini boss id", miniBossID);
 
                     hazardGroup[i] = miniBosses[miniBossID];
@@ -604,8 +603,7 @@ public class GameController : MonoBehaviour
         //Player falshing on
         isPlayerFlickOn = true;
         //Reset number bombsss
-        PlayerController _playerController = player.GetComponent<PlayerController>();
-        int tailItemSize = _playerController.GetSizeTailItems();
+        int tailItemSize = playerController.GetSizeTailItems();
         int numBombsRemainings = numInitPlayerBombs - tailItemSize;
         for (int i = 0; i < numBombsRemainings; i++)
         {
@@ -797,13 +795,12 @@ public class GameController : MonoBehaviour
             return;
         }
 
-        PlayerController _playerController = player.GetComponent<PlayerController>();
-        int tailItemSize = _playerController.GetSizeTailItems();
+        int tailItemSize = playerController.GetSizeTailItems();
         if (tailItemSize > 0)
         {
             GameObject itemEffect = playerController.itemEffectSpecial[0];
             Debug.Log("*** FX Executed");
-            _playerController.ExecuteTailItem();
+            playerController.ExecuteTailItem();
             playerController.PlayEffect(itemEffect);
             StartCoroutine(CmdItemExecute());
         }

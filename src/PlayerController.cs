@@ -100,8 +100,7 @@ public class PlayerController : MonoBehaviour
 	
 	
 	GameObject SetShot(int idLevel, GameObject[] boltTypeSet){
-		GameObject thisGameObject = boltTypeSet[idLevel];
-		return thisGameObject;
+		return boltTypeSet[idLevel];
 	}
 	
 	
@@ -182,8 +181,7 @@ public class PlayerController : MonoBehaviour
 	
 	Vector3 FixAcceleration(Vector3 acceleration)
 	{
-		var fixedAcceleration = calibrationQuaternion * acceleration;
-		return fixedAcceleration;
+		return calibrationQuaternion * acceleration;
 	}
 	
 	

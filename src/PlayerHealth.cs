@@ -110,8 +110,7 @@ public class PlayerHealth : MonoBehaviour
 		damageColor = player.GetComponent<Damage_Color>();
 		
 		
-		GameObject fxGameObject = recoveryFx;
-		playerController.PlayEffect(fxGameObject);
+		playerController.PlayEffect(recoveryFx);
 		
 		currentHealth += amount;
 		if(currentHealth >= startingHealth){
