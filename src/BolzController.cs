@@ -24,7 +24,7 @@ public class BolzController : MonoBehaviour
 	IEnumerator ItemFlash(){
 		// GetComponentInChildren returns this object's own transform first, so the whole pickup
 		// shrinks to nothing. Destroying it only after 0.8 s keeps the AudioSource playing.
-		gameObject.GetComponentInChildren<Transform>().localScale = new Vector3 (0f, 0f ,0f);
+		gameObject.GetComponentInChildren<Transform>().localScale = Vector3.zero;
 		yield return new WaitForSeconds (0.8f);
 		Destroy (gameObject);
 	}

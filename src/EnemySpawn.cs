@@ -22,14 +22,14 @@ public class EnemySpawn : MonoBehaviour
 			// wave.
 			while (isLoop) {
 				for (var i=0; i<numSpawn; i++) {
-					Instantiate (enemyG, position.position, new Quaternion (0, 0, 0, 1));
+					Instantiate (enemyG, position.position, Quaternion.identity);
 					yield return new WaitForSeconds (offsetTimeSpawn);
 				}
 				yield return new WaitForSeconds (offsetTimeLoop);
 			}
 		} else {
 			for (var i = 0; i < numSpawn; i++) {
-				Instantiate (enemyG, position.position, new Quaternion (0, 0, 0, 1));
+				Instantiate (enemyG, position.position, Quaternion.identity);
 				yield return new WaitForSeconds (offsetTimeSpawn);
 			}
 		}

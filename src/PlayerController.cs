@@ -126,7 +126,7 @@ public class PlayerController : MonoBehaviour
 		if (Time.time > nextFire) 
 		{
 			nextFire = Time.time + fireRate;
-			Instantiate(shot, shotSpawn.position, new Quaternion(0,0,0,1));
+			Instantiate(shot, shotSpawn.position, Quaternion.identity);
 		}
 		
 	}

@@ -157,7 +157,7 @@ public class PlayerHealth : MonoBehaviour
 		{
 			
 			healthBarImage.color = Color.red;
-			damagedImage.color = new Color(1.0f, 0.0f, 0.0f, 1.0f);
+			damagedImage.color = Color.red;
 
 			
 			

@@ -23,7 +23,7 @@ public class ShotSpawn : MonoBehaviour
 		//instanniate
 		if(enemy)
 			if(shotInstance == null){
-				shotInstance = Instantiate(shot, shotSpawn.position, new Quaternion(0,0,0,1));
+				shotInstance = Instantiate(shot, shotSpawn.position, Quaternion.identity);
 			}
 		
 		

@@ -39,7 +39,7 @@ public class TextSpawn : MonoBehaviour
   {
 
     //Instantiate new UI Text and parent it to canvas
-    textGameObjectRef = Instantiate(textGameObject, screenPos, new Quaternion(0, 0, 0, 1));
+    textGameObjectRef = Instantiate(textGameObject, screenPos, Quaternion.identity);
     spawnText = textGameObjectRef.GetComponentInChildren<Text>();
     spawnText.text = newText;
     spawnText.color = newColor;
